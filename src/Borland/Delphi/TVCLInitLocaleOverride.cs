@@ -1,0 +1,7 @@
+namespace Borland.Delphi
+{
+    /// <summary>
+    /// Callback with no arguments and no result.
+    /// </summary>
+    public delegate void TVCLInitLocaleOverride();
+}

@@ -1,0 +1,12 @@
+namespace Borland.Delphi
+{
+    /// <summary>
+    /// Boolean in a signed 16-bit value: zero is false and all bits set (-1) is true.
+    /// </summary>
+    [TSubrange]
+    [TInt32Subrange(-2147483648, 2147483647, typeof(WordBool))]
+    public enum WordBool : short
+    {
+        MinValue = 0, MaxValue = -1
+    }
+}
