@@ -7,7 +7,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using System.Runtime;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -22,8 +22,8 @@ namespace cadastro
 	[Borland.Delphi.TUnitName("cadastro")]
 	public class TWebForm3 : System.Web.UI.Page
 	{
-		protected FirebirdSql.Data.Firebird.FbConnection FbConnection1;
-		protected FirebirdSql.Data.Firebird.FbCommand fbSelect;
+		protected FirebirdSql.Data.FirebirdClient.FbConnection FbConnection1;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand fbSelect;
 		protected System.Web.UI.WebControls.Label lblCodigo;
 		protected System.Web.UI.WebControls.TextBox txtNome;
 		protected System.Web.UI.WebControls.TextBox txtDataNascimento;
@@ -35,8 +35,8 @@ namespace cadastro
 
 		private void InitializeComponent()
 		{
-			this.FbConnection1 = new FirebirdSql.Data.Firebird.FbConnection();
-			this.fbSelect = new FirebirdSql.Data.Firebird.FbCommand();
+			this.FbConnection1 = new FirebirdSql.Data.FirebirdClient.FbConnection();
+			this.fbSelect = new FirebirdSql.Data.FirebirdClient.FbCommand();
 			ImageButton5.Click += new System.Web.UI.ImageClickEventHandler(ImageButton5_Click);
 			ImageButton1.Click += new System.Web.UI.ImageClickEventHandler(ImageButton1_Click);
 			ImageButton2.Click += new System.Web.UI.ImageClickEventHandler(ImageButton2_Click);
@@ -49,7 +49,7 @@ namespace cadastro
 			// fbSelect
 			this.fbSelect.CommandText = "select * from CLIENTE where ID_CLIENTE = @ID";
 			this.fbSelect.Connection = this.FbConnection1;
-			this.fbSelect.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@ID", FirebirdSql.Data.Firebird.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ID_CLIENTE", System.Data.DataRowVersion.Current, null));
+			this.fbSelect.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ID_CLIENTE", System.Data.DataRowVersion.Current, null));
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 		
@@ -184,9 +184,9 @@ namespace cadastro
 			FbConnection1.Open();
 			try
 			{
-				FirebirdSql.Data.Firebird.FbCommand fbDelete = 
-					new FirebirdSql.Data.Firebird.FbCommand("delete from CLIENTE where ID_CLIENTE = @ID", FbConnection1);
-				fbDelete.Parameters.Add("@ID", FirebirdSql.Data.Firebird.FbDbType.Integer, 4, "ID_CLIENTE").Value = Session["ID"];
+				FirebirdSql.Data.FirebirdClient.FbCommand fbDelete = 
+					new FirebirdSql.Data.FirebirdClient.FbCommand("delete from CLIENTE where ID_CLIENTE = @ID", FbConnection1);
+				fbDelete.Parameters.Add("@ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 4, "ID_CLIENTE").Value = Session["ID"];
 
 				return fbDelete.ExecuteNonQuery() > 0;
 			}
@@ -201,15 +201,15 @@ namespace cadastro
 			FbConnection1.Open();
 			try
 			{
-				FirebirdSql.Data.Firebird.FbCommand fbInsert = 
-					new FirebirdSql.Data.Firebird.FbCommand("insert into CLIENTE values (@ID, @NOME, @DATA)", FbConnection1);
+				FirebirdSql.Data.FirebirdClient.FbCommand fbInsert = 
+					new FirebirdSql.Data.FirebirdClient.FbCommand("insert into CLIENTE values (@ID, @NOME, @DATA)", FbConnection1);
 				// GetId runs on the already open FbConnection1 and does not open the connection
 				// itself.
-				fbInsert.Parameters.Add("@ID", FirebirdSql.Data.Firebird.FbDbType.Integer, 4, "ID_CLIENTE").Value = GetId("GEN_CLIENTE_ID");
-				fbInsert.Parameters.Add("@NOME", FirebirdSql.Data.Firebird.FbDbType.VarChar, 50, "NOME_CLIENTE").Value = txtNome.Text;
+				fbInsert.Parameters.Add("@ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 4, "ID_CLIENTE").Value = GetId("GEN_CLIENTE_ID");
+				fbInsert.Parameters.Add("@NOME", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50, "NOME_CLIENTE").Value = txtNome.Text;
 				// Parsed with the server's current culture. Text that is not a date throws before
 				// the insert runs, and the finally block still closes the connection.
-				fbInsert.Parameters.Add("@DATA", FirebirdSql.Data.Firebird.FbDbType.Date, 0, "DATA_NASCIMENTO").Value = Convert.ToDateTime(txtDataNascimento.Text);
+				fbInsert.Parameters.Add("@DATA", FirebirdSql.Data.FirebirdClient.FbDbType.Date, 0, "DATA_NASCIMENTO").Value = Convert.ToDateTime(txtDataNascimento.Text);
 
 				return fbInsert.ExecuteNonQuery() > 0;
 			}
@@ -224,11 +224,11 @@ namespace cadastro
 			FbConnection1.Open();
 			try
 			{
-				FirebirdSql.Data.Firebird.FbCommand fbUpdate =
-					new FirebirdSql.Data.Firebird.FbCommand("update CLIENTE set NOME_CLIENTE = @NOME, DATA_NASCIMENTO = @DATA where ID_CLIENTE = @ID", FbConnection1);
-				fbUpdate.Parameters.Add("@NOME", FirebirdSql.Data.Firebird.FbDbType.VarChar, 50, "NOME_CLIENTE").Value = txtNome.Text;
-				fbUpdate.Parameters.Add("@DATA", FirebirdSql.Data.Firebird.FbDbType.Date, 0, "DATA_NASCIMENTO").Value = txtDataNascimento.Text;
-				fbUpdate.Parameters.Add("@ID", FirebirdSql.Data.Firebird.FbDbType.Integer, 4, "ID_CLIENTE").Value = Session["ID"];
+				FirebirdSql.Data.FirebirdClient.FbCommand fbUpdate =
+					new FirebirdSql.Data.FirebirdClient.FbCommand("update CLIENTE set NOME_CLIENTE = @NOME, DATA_NASCIMENTO = @DATA where ID_CLIENTE = @ID", FbConnection1);
+				fbUpdate.Parameters.Add("@NOME", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50, "NOME_CLIENTE").Value = txtNome.Text;
+				fbUpdate.Parameters.Add("@DATA", FirebirdSql.Data.FirebirdClient.FbDbType.Date, 0, "DATA_NASCIMENTO").Value = txtDataNascimento.Text;
+				fbUpdate.Parameters.Add("@ID", FirebirdSql.Data.FirebirdClient.FbDbType.Integer, 4, "ID_CLIENTE").Value = Session["ID"];
 
 				return fbUpdate.ExecuteNonQuery() > 0;
 			}
@@ -248,13 +248,13 @@ namespace cadastro
 		{
 			// DISTINCT collapses the same value, repeated once per RDB$GENERATORS row, into a
 			// single row.
-			FirebirdSql.Data.Firebird.FbCommand fbGenerator = new FirebirdSql.Data.Firebird.FbCommand("select DISTINCT GEN_ID(" + aGenerator + ", 0) from RDB$GENERATORS", FbConnection1);
-			FirebirdSql.Data.Firebird.FbDataReader dr = fbGenerator.ExecuteReader();
+			FirebirdSql.Data.FirebirdClient.FbCommand fbGenerator = new FirebirdSql.Data.FirebirdClient.FbCommand("select DISTINCT GEN_ID(" + aGenerator + ", 0) from RDB$GENERATORS", FbConnection1);
+			FirebirdSql.Data.FirebirdClient.FbDataReader dr = fbGenerator.ExecuteReader();
 			dr.Read();
 			Int32 __result = Convert.ToInt32(dr[0]) + 1;				
 
-			FirebirdSql.Data.Firebird.FbCommand fbSetGenerator = new FirebirdSql.Data.Firebird.FbCommand("SET GENERATOR " + aGenerator + " TO " + Convert.ToString(__result), FbConnection1);
-			FirebirdSql.Data.Firebird.FbDataReader dr2 = fbSetGenerator.ExecuteReader();
+			FirebirdSql.Data.FirebirdClient.FbCommand fbSetGenerator = new FirebirdSql.Data.FirebirdClient.FbCommand("SET GENERATOR " + aGenerator + " TO " + Convert.ToString(__result), FbConnection1);
+			FirebirdSql.Data.FirebirdClient.FbDataReader dr2 = fbSetGenerator.ExecuteReader();
 
 			return __result;
 		}

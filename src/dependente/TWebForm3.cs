@@ -9,7 +9,7 @@ namespace dependente
    using System.Web.UI.WebControls;
    using System.Web.UI.HtmlControls;
    using System.Text;
-   using FirebirdSql.Data.Firebird;
+   using FirebirdSql.Data.FirebirdClient;
 
    /// <summary>
    /// Page to look up, add, update and delete one customer's dependents. Session["DEP"] holds the
@@ -26,13 +26,13 @@ namespace dependente
       protected System.Web.UI.WebControls.ImageButton ImageButton4;
       protected System.Web.UI.WebControls.TextBox txtNomeCliente;
       protected System.Web.UI.WebControls.ImageButton ImageButton5;
-      protected FirebirdSql.Data.Firebird.FbConnection FbConnection1;
-      protected FirebirdSql.Data.Firebird.FbCommand fbSelect;
+      protected FirebirdSql.Data.FirebirdClient.FbConnection FbConnection1;
+      protected FirebirdSql.Data.FirebirdClient.FbCommand fbSelect;
 
       private void InitializeComponent()
       {
-         FbConnection1 = new FirebirdSql.Data.Firebird.FbConnection();
-         fbSelect = new FirebirdSql.Data.Firebird.FbCommand();
+         FbConnection1 = new FirebirdSql.Data.FirebirdClient.FbConnection();
+         fbSelect = new FirebirdSql.Data.FirebirdClient.FbCommand();
          ImageButton5.Click += new System.Web.UI.ImageClickEventHandler(ImageButton5_Click);
          ImageButton1.Click += new System.Web.UI.ImageClickEventHandler(ImageButton1_Click);
          ImageButton2.Click += new System.Web.UI.ImageClickEventHandler(ImageButton2_Click);
@@ -48,7 +48,7 @@ namespace dependente
             "   INNER JOIN CLIENTE ON (DEPENDENTES.ID_CLIENTE = CLIENTE.ID_CLIENTE)\r\n" +
             "where DEPENDENTES.ID_DEPENDENTE = @ID";
          fbSelect.Connection = FbConnection1;
-         fbSelect.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@ID", FbDbType.VarChar, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ID_DEPENDENTE", System.Data.DataRowVersion.Current, null));
+         fbSelect.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@ID", FbDbType.VarChar, 0, ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "ID_DEPENDENTE", System.Data.DataRowVersion.Current, null));
       }
 
       /// <summary>
@@ -98,7 +98,7 @@ namespace dependente
          {
             // Deletes the row whose id is in Session["DEP"]. Returns false when nothing was
             // removed, so the form is left as it is.
-            Cmd = new FirebirdSql.Data.Firebird.FbCommand("delete from DEPENDENTES where ID_DEPENDENTE = @ID", 
+            Cmd = new FirebirdSql.Data.FirebirdClient.FbCommand("delete from DEPENDENTES where ID_DEPENDENTE = @ID", 
                     this.FbConnection1);
             Cmd.Parameters.Add("@ID", FbDbType.Integer, 4, "ID_DEPENDENTE").Value = this.Session["DEP"];
             return Cmd.ExecuteNonQuery() > 0;
@@ -118,7 +118,7 @@ namespace dependente
          {
             // The column order is implied, so the table must have exactly these three columns in
             // this order.
-            Cmd = new FirebirdSql.Data.Firebird.FbCommand(@"insert into DEPENDENTES values (@ID, @IDCLIENTE, @NOME)", 
+            Cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(@"insert into DEPENDENTES values (@ID, @IDCLIENTE, @NOME)", 
                     this.FbConnection1);
             // GetId runs on this same connection, so it has to be called after Open.
             Cmd.Parameters.Add("@ID", FbDbType.Integer, 4, "ID_DEPENDENTE").Value = ((object)(this.GetId("GEN_DEPENDENTES_ID")));
@@ -139,7 +139,7 @@ namespace dependente
          this.FbConnection1.Open();
          try
          {
-            Cmd = new FirebirdSql.Data.Firebird.FbCommand("update DEPENDENTES set NOME_DEPENDENTE = @NOME, ID_CLIENTE = @IDCLIENTE where ID_DEPENDENTE = @ID", 
+            Cmd = new FirebirdSql.Data.FirebirdClient.FbCommand("update DEPENDENTES set NOME_DEPENDENTE = @NOME, ID_CLIENTE = @IDCLIENTE where ID_DEPENDENTE = @ID", 
                     this.FbConnection1);
             Cmd.Parameters.Add("@ID", FbDbType.Integer, 4, "ID_DEPENDENTE").Value = this.Session["DEP"];
             Cmd.Parameters.Add("@IDCLIENTE", FbDbType.Integer, 4, "ID_CLIENTE").Value = this.Session["ID"];
@@ -164,12 +164,12 @@ namespace dependente
          
          // The generator name is concatenated into the SQL text and cannot be passed as a
          // parameter.
-         FbCommand Cmd = new FirebirdSql.Data.Firebird.FbCommand(("select DISTINCT GEN_ID(" + (aGenerator + ", 0) from RDB$GENERATORS")), 
+         FbCommand Cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(("select DISTINCT GEN_ID(" + (aGenerator + ", 0) from RDB$GENERATORS")), 
                  this.FbConnection1);
          drGen = Cmd.ExecuteReader();
          drGen.Read();
          Result = (Convert.ToInt32(drGen[0]) + 1);
-         FbCommand Cmd2 = new FirebirdSql.Data.Firebird.FbCommand(("SET GENERATOR " + (aGenerator + (" TO " + 
+         FbCommand Cmd2 = new FirebirdSql.Data.FirebirdClient.FbCommand(("SET GENERATOR " + (aGenerator + (" TO " + 
                      Convert.ToString(Result)))), this.FbConnection1);
          FbDataReader R = Cmd2.ExecuteReader();
          return Result;

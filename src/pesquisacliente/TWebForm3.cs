@@ -7,7 +7,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using System.Runtime;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -24,13 +24,13 @@ namespace pesquisacliente
 		protected System.Web.UI.WebControls.TextBox txtPesquisa;
 		protected System.Web.UI.WebControls.ImageButton ImageButton1;
 		protected System.Web.UI.WebControls.DataGrid DataGrid1;
-		protected FirebirdSql.Data.Firebird.FbConnection FbConnection1;
-		protected FirebirdSql.Data.Firebird.FbCommand fbPesquisa;
+		protected FirebirdSql.Data.FirebirdClient.FbConnection FbConnection1;
+		protected FirebirdSql.Data.FirebirdClient.FbCommand fbPesquisa;
 
 		private void InitializeComponent()
 		{
-			this.FbConnection1 = new FirebirdSql.Data.Firebird.FbConnection();
-			this.fbPesquisa = new FirebirdSql.Data.Firebird.FbCommand();
+			this.FbConnection1 = new FirebirdSql.Data.FirebirdClient.FbConnection();
+			this.fbPesquisa = new FirebirdSql.Data.FirebirdClient.FbCommand();
 			this.ImageButton1.Click += new System.Web.UI.ImageClickEventHandler(this.ImageButton1_Click);
 			this.DataGrid1.ItemCommand += new System.Web.UI.WebControls.DataGridCommandEventHandler(this.DataGrid1_ItemCommand);
 			// FbConnection1
@@ -40,7 +40,7 @@ namespace pesquisacliente
 			// fbPesquisa
 			this.fbPesquisa.CommandText = "select ID_CLIENTE, NOME_CLIENTE from CLIENTE where UPPER(NOME_CLIENTE) like @NOME";
 			this.fbPesquisa.Connection = this.FbConnection1;
-			this.fbPesquisa.Parameters.Add(new FirebirdSql.Data.Firebird.FbParameter("@NOME", FirebirdSql.Data.Firebird.FbDbType.VarChar, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "NOME_CLIENTE", System.Data.DataRowVersion.Current, null));
+			this.fbPesquisa.Parameters.Add(new FirebirdSql.Data.FirebirdClient.FbParameter("@NOME", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 0, System.Data.ParameterDirection.Input, false, ((System.Byte)(0)), ((System.Byte)(0)), "NOME_CLIENTE", System.Data.DataRowVersion.Current, null));
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 		

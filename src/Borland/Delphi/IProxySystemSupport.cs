@@ -6,6 +6,6 @@ namespace Borland.Delphi
         /// <summary>
         /// Returns whether AName resolved; ACode carries the member found.
         /// </summary>
-        bool GetMethodAddress([TAliasType(typeof(a))] a AClass, [In] string AName, out System.Reflection.MemberInfo ACode);
+        bool GetMethodAddress([TAliasType(typeof(ObjectClass))] ObjectClass AClass, [In] string AName, out System.Reflection.MemberInfo ACode);
     }
 }

@@ -56,7 +56,7 @@ namespace Borland.Delphi
 			public EndOfFileClass()
 			{
 				FInstanceTypeHandle = typeof(EEndOfFile).TypeHandle;
-				FClassParent = ds;
+				FClassParent = ERuntimeError.RuntimeErrorClass.RuntimeErrorClassInstance;
 			}
 			
 			/// <summary>
@@ -127,7 +127,7 @@ namespace Borland.Delphi
 			public EDiskFullClass()
 			{
 				FInstanceTypeHandle = typeof(EDiskFull).TypeHandle;
-				FClassParent = ds;
+				FClassParent = ERuntimeError.RuntimeErrorClass.RuntimeErrorClassInstance;
 			}
 			
 			static EDiskFullClass()
@@ -187,7 +187,7 @@ namespace Borland.Delphi
 			public EInvalidInputClass()
 			{
 				FInstanceTypeHandle = typeof(EInvalidInput).TypeHandle;
-				FClassParent = ds;
+				FClassParent = ERuntimeError.RuntimeErrorClass.RuntimeErrorClassInstance;
 			}
 			
 			static EInvalidInputClass()

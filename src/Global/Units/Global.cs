@@ -1,6 +1,6 @@
 using System.Web;
 using System.Web.SessionState;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 namespace Global.Units
 {
     public sealed class Global

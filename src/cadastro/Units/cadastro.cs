@@ -1,6 +1,6 @@
 using System.Web;
 using System.Web.SessionState;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 namespace cadastro.Units
 {
     public sealed class cadastro

@@ -1,5 +1,5 @@
 using System.Web;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 namespace pesquisacliente.Units
 {
     public sealed class pesquisacliente

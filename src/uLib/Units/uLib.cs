@@ -1,6 +1,6 @@
 using System.Web;
 using System.Web.UI;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using System.Text;
 namespace uLib.Units
 {
