@@ -1,0 +1,11 @@
+<%@ Page language="c#" AutoEventWireup="false" Inherits="WebForm2.TWebForm2" %>
+<html>
+  <head>
+    <title>WebForm2</title>
+  </head>
+  <body>
+    <form runat="server">
+      WebForm2
+    </form>
+  </body>
+</html>

@@ -1,0 +1,18 @@
+<%@ Page language="c#" AutoEventWireup="false" Inherits="cadastro.TWebForm3" %>
+<html>
+  <head>
+    <title>Cadastro de clientes</title>
+  </head>
+  <body>
+    <form runat="server">
+      Código: <asp:Label id="lblCodigo" runat="server" /><br />
+      Nome: <asp:TextBox id="txtNome" runat="server" /><br />
+      Data de nascimento: <asp:TextBox id="txtDataNascimento" runat="server" />
+      <asp:ImageButton id="ImageButton5" runat="server" AlternateText="Calendário" /><br />
+      <asp:ImageButton id="ImageButton1" runat="server" AlternateText="Novo" />
+      <asp:ImageButton id="ImageButton2" runat="server" AlternateText="Excluir" />
+      <asp:ImageButton id="ImageButton3" runat="server" AlternateText="Salvar" />
+      <asp:ImageButton id="ImageButton4" runat="server" AlternateText="Pesquisar" />
+    </form>
+  </body>
+</html>
