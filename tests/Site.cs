@@ -4,6 +4,10 @@ using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using FirebirdSql.Data.FirebirdClient;
+using Xunit;
+
+// The tests share one database and its generators.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace DicasJS.Tests
 {
@@ -63,15 +67,16 @@ namespace DicasJS.Tests
         }
 
         /// <summary>
-        /// The first column of the first row of sql, with @P the given value; null if no row.
+        /// The first column of the first row of sql, with @P0, @P1… the given values; null if no row.
         /// </summary>
-        public static object Query(string sql, object value)
+        public static object Query(string sql, params object[] values)
         {
             using (FbConnection connection = new FbConnection(Database))
             {
                 connection.Open();
                 FbCommand command = new FbCommand(sql, connection);
-                command.Parameters.AddWithValue("@P", value);
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@P" + i, values[i]);
                 return command.ExecuteScalar();
             }
         }

@@ -9,7 +9,7 @@
       <asp:ImageButton id="ImageButton1" runat="server" AlternateText="Pesquisar" /><br />
       <asp:DataGrid id="DataGrid1" runat="server">
         <Columns>
-          <asp:ButtonColumn CommandName="Select" Text="Selecionar" />
+          <asp:ButtonColumn ButtonType="PushButton" CommandName="Select" Text="Selecionar" />
         </Columns>
       </asp:DataGrid>
     </form>

@@ -161,8 +161,7 @@ namespace cadastro
 				fbSelect.Parameters[0].Value = Session["ID"];
 
 				FbDataReader dr = fbSelect.ExecuteReader();
-				dr.Read();
-				if (dr.HasRows)
+				if (dr.Read())
 				{
 					lblCodigo.Text = dr["ID_CLIENTE"].ToString();
 					txtNome.Text = dr["NOME_CLIENTE"].ToString();
@@ -254,7 +253,7 @@ namespace cadastro
 			Int32 __result = Convert.ToInt32(dr[0]) + 1;				
 
 			FirebirdSql.Data.FirebirdClient.FbCommand fbSetGenerator = new FirebirdSql.Data.FirebirdClient.FbCommand("SET GENERATOR " + aGenerator + " TO " + Convert.ToString(__result), FbConnection1);
-			FirebirdSql.Data.FirebirdClient.FbDataReader dr2 = fbSetGenerator.ExecuteReader();
+			fbSetGenerator.ExecuteNonQuery();
 
 			return __result;
 		}
