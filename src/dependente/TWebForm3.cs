@@ -70,13 +70,10 @@ namespace dependente
          this.FbConnection1.Open();
          try
          {
-            // The parameter gets a constant here rather than Session["DEP"].
-            this.fbSelect.Parameters[0].Value = 
-                    ((object)(((byte)(1))));
+            this.fbSelect.Parameters[0].Value = this.Session["DEP"];
             drSelect = this.fbSelect.ExecuteReader();
-            // If no row matches, HasRows is false and the fields keep their current text.
-            drSelect.Read();
-            if (drSelect.HasRows)
+            // If no row matches, the fields keep their current text.
+            if (drSelect.Read())
             {
                this.lblCodigo.Text = drSelect["ID_DEPENDENTE"].ToString();
                this.txtNome.Text = drSelect["NOME_DEPENDENTE"].ToString();
@@ -124,7 +121,13 @@ namespace dependente
             Cmd.Parameters.Add("@ID", FbDbType.Integer, 4, "ID_DEPENDENTE").Value = ((object)(this.GetId("GEN_DEPENDENTES_ID")));
             Cmd.Parameters.Add("@IDCLIENTE", FbDbType.Integer, 4, "ID_CLIENTE").Value = this.Session["ID"];
             Cmd.Parameters.Add("@NOME", FbDbType.VarChar, 50, "NOME_DEPENDENTE").Value = ((object)(this.txtNome.Text));
-            return Cmd.ExecuteNonQuery() > 0;
+            bool Inserted = Cmd.ExecuteNonQuery() > 0;
+            // The saved dependent becomes the page's current one.
+            if (Inserted)
+            {
+               this.Session["DEP"] = Cmd.Parameters["@ID"].Value;
+            }
+            return Inserted;
          }
          finally
          {
@@ -171,7 +174,7 @@ namespace dependente
          Result = (Convert.ToInt32(drGen[0]) + 1);
          FbCommand Cmd2 = new FirebirdSql.Data.FirebirdClient.FbCommand(("SET GENERATOR " + (aGenerator + (" TO " + 
                      Convert.ToString(Result)))), this.FbConnection1);
-         FbDataReader R = Cmd2.ExecuteReader();
+         Cmd2.ExecuteNonQuery();
          return Result;
       }
 
@@ -191,9 +194,9 @@ namespace dependente
       
       private void ImageButton3_Click(object sender, System.Web.UI.ImageClickEventArgs e)
       {
-         // object.Equals is true only for a boxed byte 0. An int 0 or a null session value takes
-         // the update branch.
-         if (object.Equals(this.Session["DEP"], ((object)(((byte)(0))))))
+         // A null session value or a boxed byte 0 is a new record. An int 0 is not equal to the
+         // byte and takes the update branch.
+         if (this.Session["DEP"] == null || object.Equals(this.Session["DEP"], ((object)(((byte)(0))))))
          {
             if (this.Insert())
             {
