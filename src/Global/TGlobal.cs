@@ -59,6 +59,7 @@ namespace Global
 		static TGlobal()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(Units.Global).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DicasJS.Units.DicasJS).TypeHandle);
 		}
 
 		/// <summary>
