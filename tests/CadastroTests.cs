@@ -7,7 +7,7 @@ namespace DicasJS.Tests
 {
     public class CadastroTests
     {
-        private const string Saved = "alert(\"Informação cadastrada com sucesso!\");";
+        internal const string Saved = "alert(\"Informação cadastrada com sucesso!\");";
 
         internal static string Unique(string prefix)
         {

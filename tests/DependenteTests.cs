@@ -6,8 +6,6 @@ namespace DicasJS.Tests
 {
     public class DependenteTests
     {
-        private const string Saved = "alert(\"Informação cadastrada com sucesso!\");";
-
         /// <summary>
         /// A new customer, picked through dependente's search, with dependente.aspx open.
         /// </summary>
@@ -43,10 +41,10 @@ namespace DicasJS.Tests
             Site site = ForCustomer(CadastroTests.Unique("Titular "));
             int before = Convert.ToInt32(Site.Query("select GEN_ID(GEN_DEPENDENTES_ID, 0) from RDB$DATABASE"));
             site.Post("ImageButton3", "txtNome", first);
-            Assert.Contains(Saved, site.Html);
+            Assert.Contains(CadastroTests.Saved, site.Html);
             site.Post("ImageButton1");
             site.Post("ImageButton3", "txtNome", second);
-            Assert.Contains(Saved, site.Html);
+            Assert.Contains(CadastroTests.Saved, site.Html);
             Assert.Equal(before + 1, Dependent("ID_DEPENDENTE", first));
             Assert.Equal(before + 2, Dependent("ID_DEPENDENTE", second));
         }
