@@ -21,7 +21,7 @@ fi
 dotnet build DicasJS.csproj -nologo -v q
 
 pids=()
-stop() { for p in "${pids[@]}"; do kill "$p" 2>/dev/null || true; done; wait; }
+stop() { for p in "${pids[@]}"; do kill "$p" 2>/dev/null || true; done; }
 trap stop EXIT
 listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
 await() { for _ in $(seq 120); do listening "$1" && return; sleep 1; done; echo "nothing on port $1" >&2; exit 1; }
