@@ -17,7 +17,7 @@ namespace DicasJS.Tests
     /// </summary>
     public class Site
     {
-        public const string Database = "User=SYSDBA;Password=YOUR_PASSWORD;Database=C:\\CADASTRO.FDB;DataSource=localhost;Port=3050";
+        private const string Database = "User=SYSDBA;Password=YOUR_PASSWORD;Database=C:\\CADASTRO.FDB;DataSource=localhost;Port=3050";
         private readonly HttpClient Client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() })
         {
             BaseAddress = new Uri(Environment.GetEnvironmentVariable("DICASJS_URL") ?? "http://127.0.0.1:8080/")
@@ -60,7 +60,7 @@ namespace DicasJS.Tests
             return Html = response.Content.ReadAsStringAsync().Result;
         }
 
-        public static string Attr(string tag, string name)
+        private static string Attr(string tag, string name)
         {
             Match m = Regex.Match(tag, " " + name + "=\"([^\"]*)\"");
             return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;

@@ -97,10 +97,11 @@ namespace Borland.Delphi
         /// </summary>
         public static void Dispatch(object AObject, ref object Message)
         {
+            Type MessageRef = Message.GetType().MakeByRefType();
             foreach (MethodInfo m in AObject.GetType().GetMethods(AllMembers))
             {
                 ParameterInfo[] p = m.GetParameters();
-                if (!m.IsStatic && p.Length == 1 && p[0].ParameterType == Message.GetType().MakeByRefType())
+                if (!m.IsStatic && p.Length == 1 && p[0].ParameterType == MessageRef)
                 {
                     object[] Args = new object[] { Message };
                     m.Invoke(AObject, Args);
