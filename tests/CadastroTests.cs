@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace DicasJS.Tests
@@ -42,7 +43,7 @@ namespace DicasJS.Tests
         }
 
         [Fact]
-        public void NewAndSaveInsertsEachCustomerWithTheNextId()
+        public void NewAndSaveInsertsEachCustomerWithTheNextIdAndSavingAgainUpdatesIt()
         {
             int before = Convert.ToInt32(Site.Query("select GEN_ID(GEN_CLIENTE_ID, 0) from RDB$DATABASE"));
             string first = Unique("Primeiro "), second = Unique("Segundo ");
@@ -54,6 +55,22 @@ namespace DicasJS.Tests
             Assert.Equal(before + 1, IdOf(first));
             Assert.Equal(before + 2, IdOf(second));
             Assert.Equal(new DateTime(1980, 12, 25), Site.Query("select DATA_NASCIMENTO from CLIENTE where NOME_CLIENTE = @P0", first));
+            string renamed = Unique("Renomeado ");
+            site.Post("ImageButton3", "txtNome", renamed);
+            Assert.Contains("alert(\"Atualização realizada com sucesso!\");", site.Html);
+            Assert.Equal(before + 2, IdOf(renamed));
+        }
+
+        [Fact]
+        public void CustomersSavedAtOnceEachGetTheirOwnId()
+        {
+            string name = Unique("Juntos ");
+            Site[] sites = new Site[8];
+            for (int i = 0; i < sites.Length; i++)
+                (sites[i] = new Site()).Get("cadastro.aspx");
+            Parallel.ForEach(sites, site => site.Post("ImageButton3", "txtNome", name, "txtDataNascimento", "01/01/1970"));
+            Assert.All(sites, site => Assert.Contains(Saved, site.Html));
+            Assert.Equal((long)sites.Length, Site.Query("select count(distinct ID_CLIENTE) from CLIENTE where NOME_CLIENTE = @P0", name));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace DicasJS.Tests
@@ -47,6 +48,18 @@ namespace DicasJS.Tests
             Assert.Contains(CadastroTests.Saved, site.Html);
             Assert.Equal(before + 1, Dependent("ID_DEPENDENTE", first));
             Assert.Equal(before + 2, Dependent("ID_DEPENDENTE", second));
+        }
+
+        [Fact]
+        public void DependentsSavedAtOnceEachGetTheirOwnId()
+        {
+            string name = CadastroTests.Unique("Juntos ");
+            Site[] sites = new Site[8];
+            for (int i = 0; i < sites.Length; i++)
+                sites[i] = ForCustomer(CadastroTests.Unique("Titular "));
+            Parallel.ForEach(sites, site => site.Post("ImageButton3", "txtNome", name));
+            Assert.All(sites, site => Assert.Contains(CadastroTests.Saved, site.Html));
+            Assert.Equal((long)sites.Length, Dependent("count(distinct ID_DEPENDENTE)", name));
         }
 
         [Fact]

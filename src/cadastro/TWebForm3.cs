@@ -168,6 +168,7 @@ namespace cadastro
 					// Example: a birth date of 5 March 1990 shows as 05/03/1990.
 					txtDataNascimento.Text = String.Format("{0:dd/MM/yyyy}", dr["DATA_NASCIMENTO"]);
 				}
+				dr.Close();
 			}
 			finally
 			{
@@ -210,7 +211,13 @@ namespace cadastro
 				// the insert runs, and the finally block still closes the connection.
 				fbInsert.Parameters.Add("@DATA", FirebirdSql.Data.FirebirdClient.FbDbType.Date, 0, "DATA_NASCIMENTO").Value = Convert.ToDateTime(txtDataNascimento.Text);
 
-				return fbInsert.ExecuteNonQuery() > 0;
+				bool Inserted = fbInsert.ExecuteNonQuery() > 0;
+				// The saved customer becomes the page's current one, so the next save updates it.
+				if (Inserted)
+				{
+					Session["ID"] = fbInsert.Parameters["@ID"].Value;
+				}
+				return Inserted;
 			}
 			finally
 			{
@@ -238,22 +245,19 @@ namespace cadastro
 		}
 		
 		/// <summary>
-		/// Takes the next ID by hand: reads the generator's current value (GEN_ID with step 0
-		/// leaves it unchanged), adds 1 and sets the generator to the result. Example: at 41 it
-		/// returns 42 and leaves the generator at 42. The connection must already be open, and
+		/// Takes the next ID: GEN_ID with step 1 adds 1 to the generator and returns the result in
+		/// one statement, so two saves at once never get the same ID. Example: at 41 it returns 42
+		/// and leaves the generator at 42. The connection must already be open, and
 		/// aGenerator goes into the SQL text as a name, so it must name an existing generator.
 		/// </summary>
 		internal Int32 GetId(String aGenerator)
 		{
-			// DISTINCT collapses the same value, repeated once per RDB$GENERATORS row, into a
-			// single row.
-			FirebirdSql.Data.FirebirdClient.FbCommand fbGenerator = new FirebirdSql.Data.FirebirdClient.FbCommand("select DISTINCT GEN_ID(" + aGenerator + ", 0) from RDB$GENERATORS", FbConnection1);
+			// RDB$DATABASE has one row, so the generator steps once.
+			FirebirdSql.Data.FirebirdClient.FbCommand fbGenerator = new FirebirdSql.Data.FirebirdClient.FbCommand("select GEN_ID(" + aGenerator + ", 1) from RDB$DATABASE", FbConnection1);
 			FirebirdSql.Data.FirebirdClient.FbDataReader dr = fbGenerator.ExecuteReader();
 			dr.Read();
-			Int32 __result = Convert.ToInt32(dr[0]) + 1;				
-
-			FirebirdSql.Data.FirebirdClient.FbCommand fbSetGenerator = new FirebirdSql.Data.FirebirdClient.FbCommand("SET GENERATOR " + aGenerator + " TO " + Convert.ToString(__result), FbConnection1);
-			fbSetGenerator.ExecuteNonQuery();
+			Int32 __result = Convert.ToInt32(dr[0]);
+			dr.Close();
 
 			return __result;
 		}

@@ -79,6 +79,7 @@ namespace dependente
                this.txtNome.Text = drSelect["NOME_DEPENDENTE"].ToString();
                this.txtNomeCliente.Text = drSelect["NOME_CLIENTE"].ToString();
             }
+            drSelect.Close();
          }
          finally
          {
@@ -157,8 +158,9 @@ namespace dependente
       
       /// <summary>
       /// Precondition: FbConnection1 is already open, because this method neither opens nor closes
-      /// it. It reads the generator's current value, adds one and stores the result back. For
-      /// example, a generator at 41 yields 42 and is left at 42.
+      /// it. GEN_ID with step 1 adds one to the generator and returns the result in one statement,
+      /// so two saves at once never share an id. For example, a generator at 41 yields 42 and is
+      /// left at 42.
       /// </summary>
       internal int GetId(string aGenerator)
       {
@@ -167,14 +169,12 @@ namespace dependente
          
          // The generator name is concatenated into the SQL text and cannot be passed as a
          // parameter.
-         FbCommand Cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(("select DISTINCT GEN_ID(" + (aGenerator + ", 0) from RDB$GENERATORS")), 
+         FbCommand Cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(("select GEN_ID(" + (aGenerator + ", 1) from RDB$DATABASE")), 
                  this.FbConnection1);
          drGen = Cmd.ExecuteReader();
          drGen.Read();
-         Result = (Convert.ToInt32(drGen[0]) + 1);
-         FbCommand Cmd2 = new FirebirdSql.Data.FirebirdClient.FbCommand(("SET GENERATOR " + (aGenerator + (" TO " + 
-                     Convert.ToString(Result)))), this.FbConnection1);
-         Cmd2.ExecuteNonQuery();
+         Result = Convert.ToInt32(drGen[0]);
+         drGen.Close();
          return Result;
       }
 
