@@ -20,7 +20,7 @@ namespace Global.Units
         private static class Fields
         {
             /// <summary>
-            /// Never read or written in the shown code.
+            /// Never read or written.
             /// </summary>
             private static TGlobal TGlobal;
         }

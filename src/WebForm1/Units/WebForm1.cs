@@ -21,7 +21,7 @@ namespace WebForm1.Units
         private static class Fields
         {
             /// <summary>
-            /// Never read or written in the shown code.
+            /// Never read or written.
             /// </summary>
             private static TWebForm1 TWebForm1;
         }

@@ -17,7 +17,7 @@ namespace calendario.Units
         private static class Fields
         {
             /// <summary>
-            /// Never read or written in the shown code.
+            /// Never read or written.
             /// </summary>
             private static TWebForm3 TWebForm3;
         }

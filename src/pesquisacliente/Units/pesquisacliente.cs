@@ -18,7 +18,7 @@ namespace pesquisacliente.Units
         private static class Fields
         {
             /// <summary>
-            /// Never read or written in the shown code.
+            /// Never read or written.
             /// </summary>
             private static TWebForm3 TWebForm3;
         }
