@@ -83,8 +83,7 @@ namespace Global
 			
 			public virtual object CreateInstance()
 			{
-				object __result = new TGlobal();
-				return __result;
+				return new TGlobal();
 			}
 		}
 	}

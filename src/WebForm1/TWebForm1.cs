@@ -83,8 +83,7 @@ namespace WebForm1
 			
 			public virtual object CreateInstance()
 			{
-				object __result = new TWebForm1();
-				return __result;
+				return new TWebForm1();
 			}
 		}
 	}

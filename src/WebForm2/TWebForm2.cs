@@ -62,8 +62,7 @@ namespace WebForm2
 			
 			public virtual object CreateInstance()
 			{
-				object __result = new TWebForm2();
-				return __result;
+				return new TWebForm2();
 			}
 		}
 	}

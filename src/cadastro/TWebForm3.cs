@@ -256,10 +256,10 @@ namespace cadastro
 			FirebirdSql.Data.FirebirdClient.FbCommand fbGenerator = new FirebirdSql.Data.FirebirdClient.FbCommand("select GEN_ID(" + aGenerator + ", 1) from RDB$DATABASE", FbConnection1);
 			FirebirdSql.Data.FirebirdClient.FbDataReader dr = fbGenerator.ExecuteReader();
 			dr.Read();
-			Int32 __result = Convert.ToInt32(dr[0]);
+			Int32 Result = Convert.ToInt32(dr[0]);
 			dr.Close();
 
-			return __result;
+			return Result;
 		}
 
 		static TWebForm3()
@@ -285,8 +285,7 @@ namespace cadastro
 			
 			public virtual object CreateInstance()
 			{
-				object __result = new TWebForm3();
-				return __result;
+				return new TWebForm3();
 			}
 		}
 	}

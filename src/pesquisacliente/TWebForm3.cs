@@ -107,8 +107,7 @@ namespace pesquisacliente
 			
 			public virtual object CreateInstance()
 			{
-				object __result = new TWebForm3();
-				return __result;
+				return new TWebForm3();
 			}
 		}
 	}

@@ -74,20 +74,17 @@ namespace Borland.Delphi
 			/// </summary>
 			public virtual object CreateInstance()
 			{
-				object __result = new EEndOfFile();
-				return __result;
+				return new EEndOfFile();
 			}
 			
 			public virtual object CreateInstance(string message)
 			{
-				object __result = new EEndOfFile(message);
-				return __result;
+				return new EEndOfFile(message);
 			}
 			
 			public virtual object CreateInstance(string message, Exception innerException)
 			{
-				object __result = new EEndOfFile(message, innerException);
-				return __result;
+				return new EEndOfFile(message, innerException);
 			}
 		}
 	}
@@ -137,20 +134,17 @@ namespace Borland.Delphi
 			
 			public virtual object CreateInstance()
 			{
-				object __result = new EDiskFull();
-				return __result;
+				return new EDiskFull();
 			}
 			
 			public virtual object CreateInstance(string message)
 			{
-				object __result = new EDiskFull(message);
-				return __result;
+				return new EDiskFull(message);
 			}
 			
 			public virtual object CreateInstance(string message, Exception innerException)
 			{
-				object __result = new EDiskFull(message, innerException);
-				return __result;
+				return new EDiskFull(message, innerException);
 			}
 		}
 	}
@@ -197,20 +191,17 @@ namespace Borland.Delphi
 			
 			public virtual object CreateInstance()
 			{
-				object __result = new EInvalidInput();
-				return __result;
+				return new EInvalidInput();
 			}
 			
 			public virtual object CreateInstance(string message)
 			{
-				object __result = new EInvalidInput(message);
-				return __result;
+				return new EInvalidInput(message);
 			}
 			
 			public virtual object CreateInstance(string message, Exception innerException)
 			{
-				object __result = new EInvalidInput(message, innerException);
-				return __result;
+				return new EInvalidInput(message, innerException);
 			}
 		}
 	}
@@ -257,20 +248,17 @@ namespace Borland.Delphi
 			
 			public virtual object CreateInstance()
 			{
-				object __result = new EClassDelegatorError();
-				return __result;
+				return new EClassDelegatorError();
 			}
 			
 			public virtual object CreateInstance(string message)
 			{
-				object __result = new EClassDelegatorError(message);
-				return __result;
+				return new EClassDelegatorError(message);
 			}
 			
 			public virtual object CreateInstance(string message, Exception innerException)
 			{
-				object __result = new EClassDelegatorError(message, innerException);
-				return __result;
+				return new EClassDelegatorError(message, innerException);
 			}
 		}
 	}
@@ -356,7 +344,7 @@ namespace Borland.Delphi
 		/// </summary>
 		public int Open(Borland.Delphi.Text t, ushort Mode)
 		{
-			int __result = 0;
+			int Result = 0;
 			if (t.Mode == 55217 || t.Mode == 55218 || t.Mode == 55219)
 			{
 				// Only 55217 reads. It fails the write test below, because 55217 & 55218 is 55216.
@@ -374,14 +362,14 @@ namespace Borland.Delphi
 					t.Writer = new StreamWriter(t.Filename, Mode == 55219);
 					t.Reader = null;
 				}
-				// __result is never changed above, so Mode is always updated once the outer test
+				// Result is never changed above, so Mode is always updated once the outer test
 				// passes.
-				if (__result == 0)
+				if (Result == 0)
 				{
 					t.Mode = Mode;
 				}
 			}
-			return __result;
+			return Result;
 		}
 		
 		/// <summary>
@@ -401,8 +389,7 @@ namespace Borland.Delphi
 			t.Reader = null;
 			t.Writer = null;
 			t.Mode = 55216;
-			int __result = 0;
-			return __result;
+			return 0;
 		}
 
 		/// <summary>
@@ -426,8 +413,7 @@ namespace Borland.Delphi
 			
 			public virtual object CreateInstance()
 			{
-				object __result = new TextDeviceFactory();
-				return __result;
+				return new TextDeviceFactory();
 			}
 		}
 	}
