@@ -125,7 +125,7 @@ namespace cadastro
 		{
 			// Loads only on the first request, so a postback does not overwrite what the user has
 			// typed.
-			if (((IsPostBack == false)) && ((Session["ID"] != null)))
+			if (!IsPostBack && Session["ID"] != null)
 			{
 				Select();
 			}

@@ -34,7 +34,7 @@ namespace calendario
          s.Append("window.opener.document.forms[0]");
          s.Append("[\"txtDataNascimento\"].value=\"" + mData + "\"; window.close();");
          s.Append("</script>");
-         if ((!this.Page.IsClientScriptBlockRegistered("client")))
+         if (!this.Page.IsClientScriptBlockRegistered("client"))
          {
             this.Page.RegisterClientScriptBlock("client", s.ToString());
          }

@@ -57,7 +57,7 @@ namespace dependente
       /// </summary>
       internal void LimpaTela()
       {
-         this.Session["DEP"] = ((byte)(0));
+         this.Session["DEP"] = (byte)0;
          this.lblCodigo.Text = "";
          this.txtNome.Text = "";
          this.txtNomeCliente.Text = "";
@@ -119,9 +119,9 @@ namespace dependente
             Cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(@"insert into DEPENDENTES values (@ID, @IDCLIENTE, @NOME)", 
                     this.FbConnection1);
             // GetId runs on this same connection, so it has to be called after Open.
-            Cmd.Parameters.Add("@ID", FbDbType.Integer, 4, "ID_DEPENDENTE").Value = ((object)(this.GetId("GEN_DEPENDENTES_ID")));
+            Cmd.Parameters.Add("@ID", FbDbType.Integer, 4, "ID_DEPENDENTE").Value = this.GetId("GEN_DEPENDENTES_ID");
             Cmd.Parameters.Add("@IDCLIENTE", FbDbType.Integer, 4, "ID_CLIENTE").Value = this.Session["ID"];
-            Cmd.Parameters.Add("@NOME", FbDbType.VarChar, 50, "NOME_DEPENDENTE").Value = ((object)(this.txtNome.Text));
+            Cmd.Parameters.Add("@NOME", FbDbType.VarChar, 50, "NOME_DEPENDENTE").Value = this.txtNome.Text;
             bool Inserted = Cmd.ExecuteNonQuery() > 0;
             // The saved dependent becomes the page's current one.
             if (Inserted)
@@ -147,7 +147,7 @@ namespace dependente
                     this.FbConnection1);
             Cmd.Parameters.Add("@ID", FbDbType.Integer, 4, "ID_DEPENDENTE").Value = this.Session["DEP"];
             Cmd.Parameters.Add("@IDCLIENTE", FbDbType.Integer, 4, "ID_CLIENTE").Value = this.Session["ID"];
-            Cmd.Parameters.Add("@NOME", FbDbType.VarChar, 50, "NOME_DEPENDENTE").Value = ((object)(this.txtNome.Text));
+            Cmd.Parameters.Add("@NOME", FbDbType.VarChar, 50, "NOME_DEPENDENTE").Value = this.txtNome.Text;
             return Cmd.ExecuteNonQuery() > 0;
          }
          finally
@@ -169,7 +169,7 @@ namespace dependente
          
          // The generator name is concatenated into the SQL text and cannot be passed as a
          // parameter.
-         FbCommand Cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(("select GEN_ID(" + (aGenerator + ", 1) from RDB$DATABASE")), 
+         FbCommand Cmd = new FirebirdSql.Data.FirebirdClient.FbCommand("select GEN_ID(" + aGenerator + ", 1) from RDB$DATABASE", 
                  this.FbConnection1);
          drGen = Cmd.ExecuteReader();
          drGen.Read();
@@ -196,7 +196,7 @@ namespace dependente
       {
          // A null session value or a boxed byte 0 is a new record. An int 0 is not equal to the
          // byte and takes the update branch.
-         if (this.Session["DEP"] == null || object.Equals(this.Session["DEP"], ((object)(((byte)(0))))))
+         if (this.Session["DEP"] == null || object.Equals(this.Session["DEP"], (byte)0))
          {
             if (this.Insert())
             {
@@ -229,7 +229,7 @@ namespace dependente
          s.Append("width=500, height=300\");");
          s.Append("</script>");
          // The key "client" lets only one pop-up script be registered per response.
-         if ((!this.Page.IsClientScriptBlockRegistered("client")))
+         if (!this.Page.IsClientScriptBlockRegistered("client"))
          {
             this.Page.RegisterClientScriptBlock("client", s.ToString());
          }

@@ -25,7 +25,7 @@ namespace uLib.Units
             BuilderReg1.Append("\"resizable=no, menubar=no, scrollbars=yes, ");
             BuilderReg1.Append("status=yes, left=350, top=150, width=" + JsString(aWidth) + ", height=" + JsString(aHeight) + "\")");
             BuilderReg1.Append("</script>");
-            if (!(aPage.IsClientScriptBlockRegistered("client")))
+            if (!aPage.IsClientScriptBlockRegistered("client"))
             {
                 aPage.RegisterClientScriptBlock("client", BuilderReg1.ToString());
             }
@@ -40,7 +40,7 @@ namespace uLib.Units
             BuilderReg1.Append("<script language=\"JavaScript\">");
             BuilderReg1.Append(aScript);
             BuilderReg1.Append("</script>");
-            if (!(aPage.IsClientScriptBlockRegistered("client")))
+            if (!aPage.IsClientScriptBlockRegistered("client"))
             {
                 aPage.RegisterClientScriptBlock("client", BuilderReg1.ToString());
             }
@@ -53,7 +53,7 @@ namespace uLib.Units
             // alert.
             BuilderReg1.Append("alert(\"" + JsString(aTexto) + "\");");
             BuilderReg1.Append("</script>");
-            if (!(aPage.IsClientScriptBlockRegistered("client")))
+            if (!aPage.IsClientScriptBlockRegistered("client"))
             {
                 aPage.RegisterClientScriptBlock("client", BuilderReg1.ToString());
             }
