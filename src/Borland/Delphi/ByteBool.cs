@@ -5,7 +5,7 @@ namespace Borland.Delphi
     /// true.
     /// </summary>
     [TSubrange]
-    [TInt32Subrange(-2147483648, 2147483647, typeof(ByteBool))]
+    [TInt32Subrange(int.MinValue, int.MaxValue, typeof(ByteBool))]
     public enum ByteBool : sbyte
     {
         MinValue = 0, MaxValue = -1
