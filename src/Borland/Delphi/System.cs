@@ -5,9 +5,6 @@ using System.Runtime;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.IO;
-using EventHandler = System.EventHandler;
-using Borland.Delphi;
-using TObjectHelper = Borland.Delphi.TObjectHelper;
 
 namespace Borland.Delphi
 {
