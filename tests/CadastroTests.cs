@@ -8,6 +8,7 @@ namespace DicasJS.Tests
 {
     public class CadastroTests
     {
+        internal const string Updated = "alert(\"Atualização realizada com sucesso!\");";
         internal const string Saved = "alert(\"Informação cadastrada com sucesso!\");";
 
         internal static string Unique(string prefix)
@@ -57,7 +58,7 @@ namespace DicasJS.Tests
             Assert.Equal(new DateTime(1980, 12, 25), Site.Query("select DATA_NASCIMENTO from CLIENTE where NOME_CLIENTE = @P0", first));
             string renamed = Unique("Renomeado ");
             site.Post("ImageButton3", "txtNome", renamed);
-            Assert.Contains("alert(\"Atualização realizada com sucesso!\");", site.Html);
+            Assert.Contains(Updated, site.Html);
             Assert.Equal(before + 2, IdOf(renamed));
         }
 
@@ -103,7 +104,7 @@ namespace DicasJS.Tests
             Pick(site, "cli", name);
             site.Get("cadastro.aspx");
             site.Post("ImageButton3", "txtNome", renamed, "txtDataNascimento", "02/03/1971");
-            Assert.Contains("alert(\"Atualização realizada com sucesso!\");", site.Html);
+            Assert.Contains(Updated, site.Html);
             Assert.Null(IdOf(name));
             Assert.Equal(new DateTime(1971, 3, 2), Site.Query("select DATA_NASCIMENTO from CLIENTE where NOME_CLIENTE = @P0", renamed));
         }

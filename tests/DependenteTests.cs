@@ -87,7 +87,7 @@ namespace DicasJS.Tests
             site.Post("ImageButton3", "txtNome", name);
             object id = Dependent("ID_DEPENDENTE", name);
             site.Post("ImageButton3", "txtNome", renamed);
-            Assert.Contains("alert(\"Atualização realizada com sucesso!\");", site.Html);
+            Assert.Contains(CadastroTests.Updated, site.Html);
             Assert.Equal(id, Dependent("ID_DEPENDENTE", renamed));
             Assert.Null(Dependent("ID_DEPENDENTE", name));
         }
